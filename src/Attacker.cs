@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Attacker : MonoBehaviour {
+	
+public	GameObject player;
+	public bool attacked;
+	public float UpForce = 300;
+	public float onSpringForce = 900;
+	void OnTriggerEnter2D(Collider2D col)
+	{
+		if(col.GetComponent<Collider2D>().tag == "Enemy" && !attacked)
+		{
+			attacked = true;
+			col.SendMessage("TopAttack", SendMessageOptions.DontRequireReceiver);
+			player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+			player.GetComponent<Rigidbody2D>().AddRelativeForce(Vector2.up * UpForce);
+			Invoke("UnAttack", 0.5f);
+		}
+		if(col.GetComponent<Collider2D>().tag == "Spring" && !attacked)
+		{
+			attacked = true;
+			UpForce = onSpringForce;
+			col.SendMessage("TopAttack", SendMessageOptions.DontRequireReceiver);
+			player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+			player.GetComponent<Rigidbody2D>().AddRelativeForce(Vector2.up * UpForce);
+			Invoke("UnAttack", 0.5f);
+		}
+		if(col.GetComponent<Collider2D>().tag == "Shell")
+		{
+			col.SendMessageUpwards("Attack", SendMessageOptions.DontRequireReceiver);
+		}
+	}
+	void OnTriggerExit2D(Collider2D col)
+	{
+		UpForce = 300;
+	}
+	void UnAttack()
+	{
+		attacked = false;
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class endScript : MonoBehaviour {
+		void Start () {
+		}
+		
+		void Update () {
+		}
+		void OnTriggerEnter2D(Collider2D col) {
+				if (col.GetComponent<Collider2D>().tag == "Player") { 
+						
+						gameObject.SetActive(false);
+				}
+		}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class fireEnemy : MonoBehaviour {
+		
+		public int life = 3;
+		
+		public GameObject enemySmash;
+		public GameObject star;
+		public bool dead;
+		public AudioClip hitSound;
+		public AudioClip starSound;
+		
+		public void Attack(){
+				life --;
+				GameObject Eenemy = (GameObject)Instantiate(enemySmash, transform.position, transform.rotation);
+				// Parent to Null
+				Eenemy.transform.parent = null;
+				if(life <= 0){
+						GameObject Start = (GameObject)Instantiate(star, transform.position, transform.rotation);
+						// Parent to Null
+						Start.transform.parent = null;
+						
+						int temStars;
+						temStars = PlayerPrefs.GetInt("stars");
+						temStars++;
+						PlayerPrefs.SetInt("stars",temStars);
+						
+						AudioSource.PlayClipAtPoint(starSound, transform.position);
+						gameObject.SetActive(false);}
+		}
+		
+		public void RocketAttack(){
+				life -= 4;
+				GameObject Eenemy = (GameObject)Instantiate(enemySmash, transform.position, transform.rotation);
+				// Parent to Null
+				Eenemy.transform.parent = null;
+				if(life <= 0){
+						GameObject Start = (GameObject)Instantiate(star, transform.position, transform.rotation);
+						// Parent to Null
+						Start.transform.parent = null;
+						
+						int temStars;
+						temStars = PlayerPrefs.GetInt("stars");
+						temStars++;
+						PlayerPrefs.SetInt("stars",temStars);
+						
+						AudioSource.PlayClipAtPoint(starSound, transform.position);
+						gameObject.SetActive(false);}
+		}
+}

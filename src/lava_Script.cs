@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class lava_Script : MonoBehaviour {
+
+		public Transform playerPos;
+		void Start () {
+				playerPos = GameObject.FindGameObjectWithTag("PlayerPosition").transform;
+		}
+		void OnTriggerEnter2D(Collider2D col) {
+				if (col.GetComponent<Collider2D>().tag == "Player") { 
+						col.SendMessage("beenHit");
+						col.transform.position = playerPos.position;
+				}
+		}
+}

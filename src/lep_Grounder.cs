@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class lep_Grounder : MonoBehaviour {
+	public GameObject player;
+	public bool grounded;
+
+	void OnTriggerEnter2D (Collider2D col) {
+		if (col.GetComponent<Collider2D>().tag == "Ground" && grounded == false) {
+			SendMessageUpwards("notGrounded");
+
+			grounded = true;
+		}
+	}
+
+	void OnTriggerExit2D (Collider2D col) {
+		grounded = false;
+	}
+
+}
