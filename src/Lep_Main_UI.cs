@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Lep_Main_UI : MonoBehaviour {
+	public static bool worldDone;
+}
