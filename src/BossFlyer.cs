@@ -20,7 +20,7 @@ public class BossFlyer : MonoBehaviour {
 	{
 		if(col.GetComponent<Collider2D>().tag == "Player")
 		{
-		col.SendMessage("BeenHit");
+		col.SendMessage("beenHit");
 		}
 	}
 	

@@ -25,7 +25,7 @@ public class godMode : MonoBehaviour {
 				if (col.GetComponent<Collider2D>().tag == "Player"  && !tripped) { 
 						print("Ghost Mode IS ON");
 						tripped = true;
-						col.SendMessage("godModeOn");
+						col.SendMessage("InvincibleIsOn");
 						AudioSource.PlayClipAtPoint(PU_Sound, transform.position);
 						thisRend.enabled = false;
 						gameObject.GetComponent<Collider2D>().enabled = false;

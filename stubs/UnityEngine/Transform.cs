@@ -53,6 +53,9 @@ namespace UnityEngine
 			get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
 		}
 
+		public int childCount { get { return children.Count; } }
+		public Transform GetChild(int index) { return children[index]; }
+
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
