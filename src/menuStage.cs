@@ -18,6 +18,6 @@ public class menuStage : MonoBehaviour {
 	}
 
 	public void toMain () {
-	
+		Application.LoadLevel (1);
 	}
 }

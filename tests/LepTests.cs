@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Build;
 
 // The engine stand-in is one process-wide scene: tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -24,33 +25,6 @@ public class LepTests
 		Host.Load(level);
 		Host.Frame();
 		return stage;
-	}
-
-	static GameObject Obj(string name, string tag = "Untagged", float x = 0, float y = 0)
-	{
-		return LepStage.Make(name, tag, x, y);
-	}
-
-	static Collider2D Col(GameObject go)
-	{
-		return go.AddComponent<BoxCollider2D>();
-	}
-
-	static GameObject Prefab(string tag)
-	{
-		GameObject p = Host.Prefab(tag);
-		p.tag = tag;
-		return p;
-	}
-
-	static int Count(string tag)
-	{
-		return GameObject.FindGameObjectsWithTag(tag).Length;
-	}
-
-	static void Enter(Collider2D a, Collider2D b)
-	{
-		Host.Trigger("OnTriggerEnter2D", a, b);
 	}
 
 	Rigidbody2D Body { get { return stage.player.GetComponent<Rigidbody2D>(); } }
