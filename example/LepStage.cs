@@ -101,9 +101,7 @@ public class LepStage
 	public T Pickup<T>(string name, string tag, float x) where T : MonoBehaviour
 	{
 		GameObject go = Make(name, tag, x, 0);
-		BoxCollider2D box = go.AddComponent<BoxCollider2D>();
-		box.isTrigger = true;
-		triggers.Add(box);
+		triggers.Add(go.AddComponent<BoxCollider2D>());
 		return go.AddComponent<T>();
 	}
 

@@ -30,11 +30,9 @@ public static class Program
 		Console.WriteLine("gems taken: " + lep_inGameUI.gems);
 		Console.WriteLine("World_1 = " + PlayerPrefs.GetInt("World_1"));
 		Console.WriteLine("win panel showing: " + stage.hud.WIN_Panel.IsVisible);
-		Console.WriteLine("stars lit: " + Lit(stage.hud.star) + Lit(stage.hud.star2) + Lit(stage.hud.star3));
-	}
-
-	static string Lit(dfButton star)
-	{
-		return star.IsEnabled ? "*" : "-";
+		int lit = 0;
+		foreach (dfButton star in new[] { stage.hud.star, stage.hud.star2, stage.hud.star3 })
+			if (star.IsEnabled) lit++;
+		Console.WriteLine("stars lit: " + lit + " of 3");
 	}
 }

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public class Level
+		internal class Level
 		{
 			public string name;
 			public Action build;

@@ -54,8 +54,6 @@ namespace UnityEngine
 		public int layer;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -118,7 +116,6 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
@@ -172,8 +169,6 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
 
 		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, SendMessageOptions.RequireReceiver); }
 

@@ -31,7 +31,6 @@ namespace UnityEngine
 	{
 		public Vector2 size = new Vector2(1, 1);
 		public Vector2 offset;
-		public bool isTrigger;
 
 		internal void Bounds(out Vector2 min, out Vector2 max)
 		{
