@@ -64,13 +64,10 @@ namespace UnityEngine
 		public static void Load(int index)
 		{
 			pendingLevel = null;
-			foreach (GameObject go in objects.ToArray())
-			{
-				GameObject root = go.transform.root.gameObject;
-				if (!root.inScene || root.dontDestroy) continue;
-				if (go.activeInHierarchy) Activate(go, false);
-				go.destroyed = true;
-			}
+			Predicate<GameObject> goes = go => go.transform.root.gameObject.inScene && !go.transform.root.gameObject.dontDestroy;
+			foreach (GameObject go in objects.FindAll(goes))
+				if (go.transform.parent == null && go.activeInHierarchy) Activate(go, false);
+			foreach (GameObject go in objects.FindAll(goes)) go.destroyed = true;
 			objects.RemoveAll(go => go.destroyed);
 			invokes.RemoveAll(i => !i.target);
 			Application.loadedLevel = index;
