@@ -30,9 +30,10 @@ public static class Program
 		Console.WriteLine("gems taken: " + lep_inGameUI.gems);
 		Console.WriteLine("World_1 = " + PlayerPrefs.GetInt("World_1"));
 		Console.WriteLine("win panel showing: " + stage.hud.WIN_Panel.IsVisible);
-		int lit = 0;
-		foreach (dfButton star in new[] { stage.hud.star, stage.hud.star2, stage.hud.star3 })
-			if (star.IsEnabled) lit++;
-		Console.WriteLine("stars lit: " + lit + " of 3");
+		dfButton[] stars = { stage.hud.star, stage.hud.star2, stage.hud.star3 };
+		string lit = "";
+		for (int i = 0; i < stars.Length; i++)
+			if (stars[i].IsEnabled) lit += " " + (i + 1);
+		Console.WriteLine("stars lit:" + lit + " (of 3)");
 	}
 }
