@@ -105,6 +105,15 @@ public class LepStage
 		return go.AddComponent<T>();
 	}
 
+	// The door that ends the stage, needing that many keys, with its flag's animator.
+	public doorScript Door(int keysNeeded, float x)
+	{
+		doorScript door = Pickup<doorScript>("Door", "Goal", x);
+		door.keysNeeded = keysNeeded;
+		door.poleAnim = door.gameObject.AddComponent<Animator>();
+		return door;
+	}
+
 	// Frames for that long, the player moving by its velocity and entering the triggers it reaches.
 	public void Walk(float seconds, float dt = 0.02f)
 	{

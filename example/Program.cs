@@ -14,9 +14,7 @@ public static class Program
 			stage.Pickup<keyScript>("Key", "Key", 3);
 			stage.Pickup<gemScript>("Gem", "Gem", 5);
 			stage.Pickup<gemScript>("Gem", "Gem", 7);
-			doorScript door = stage.Pickup<doorScript>("Door", "Goal", 10);
-			door.keysNeeded = 1;
-			door.poleAnim = door.gameObject.AddComponent<Animator>();
+			stage.Door(1, 10);
 		});
 		Host.Load(2);
 

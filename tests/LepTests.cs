@@ -464,9 +464,7 @@ public class LepTests
 	public void L6_DoorWithEnoughKeysUnlocksNextStageAndShowsStarsPerGem()
 	{
 		Stage(2);
-		doorScript door = stage.Pickup<doorScript>("Door", "Goal", 1);
-		door.keysNeeded = 1;
-		door.poleAnim = door.gameObject.AddComponent<Animator>();
+		doorScript door = stage.Door(1, 1);
 		lep_inGameUI.key = 1;
 		lep_inGameUI.gems = 2;
 		stage.controller.MoveRight();
@@ -479,12 +477,10 @@ public class LepTests
 		Assert.False(stage.hud.star3.IsEnabled);
 	}
 
+	// A door where the player stands, started.
 	doorScript Door(int keysNeeded)
 	{
-		doorScript door = Obj("Door", "Goal").AddComponent<doorScript>();
-		door.keysNeeded = keysNeeded;
-		door.poleAnim = door.gameObject.AddComponent<Animator>();
-		Col(door.gameObject);
+		doorScript door = stage.Door(keysNeeded, 0);
 		Host.Frame();
 		return door;
 	}
