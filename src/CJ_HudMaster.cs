@@ -909,7 +909,7 @@ public void setNextLevel(){
 	}
 
 //LEVEL5
-	if(currentStage == 205 && !setStage){
+	if(currentStage == 204 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -918,7 +918,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 206 && !setStage){
+	if(currentStage == 205 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -927,7 +927,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 207 && !setStage){
+	if(currentStage == 206 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -936,7 +936,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 208 && !setStage){
+	if(currentStage == 207 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -945,7 +945,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 209 && !setStage){
+	if(currentStage == 208 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -955,7 +955,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 210 && !setStage){
+	if(currentStage == 209 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -964,7 +964,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 211 && !setStage){
+	if(currentStage == 210 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -973,7 +973,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 212 && !setStage){
+	if(currentStage == 211 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -982,7 +982,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 213 && !setStage){
+	if(currentStage == 212 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -991,7 +991,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 214 && !setStage){
+	if(currentStage == 213 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -1000,7 +1000,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 215 && !setStage){
+	if(currentStage == 214 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -1009,7 +1009,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 216 && !setStage){
+	if(currentStage == 215 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -1018,7 +1018,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 217 && !setStage){
+	if(currentStage == 216 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -1026,7 +1026,7 @@ public void setNextLevel(){
 	      PlayerPrefs.SetInt("CJ_atStage",94);
 	  }
 	}
-	if(currentStage == 218 && !setStage){
+	if(currentStage == 217 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -1035,7 +1035,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 219 && !setStage){
+	if(currentStage == 218 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -1044,7 +1044,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 220 && !setStage){
+	if(currentStage == 219 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -1053,7 +1053,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 221 && !setStage){
+	if(currentStage == 220 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -1062,7 +1062,7 @@ public void setNextLevel(){
 	  }
 	}
 
-	if(currentStage == 222 && !setStage){
+	if(currentStage == 221 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");
@@ -1070,7 +1070,7 @@ public void setNextLevel(){
 	      PlayerPrefs.SetInt("CJ_atStage",99);
 	  }
 	}
-	if(currentStage == 223 && !setStage){
+	if(currentStage == 222 && !setStage){
 	  setStage = true;
 
 	  int number = PlayerPrefs.GetInt("CJ_atStage");

@@ -834,6 +834,16 @@ public class cj_Stages : MonoBehaviour
 			}
         }
 
+        if (currentStage == 203 && !setStage)
+        {
+            setStage = true;
+			int _getReachedStage = PlayerPrefs.GetInt("CJ_atStage");
+			if(_getReachedStage <= 79)
+			{
+            	PlayerPrefs.SetInt("CJ_atStage", 80);
+			}
+        }
+
         //from world 5
         if (currentStage == 204 && !setStage)
         {
@@ -1022,6 +1032,16 @@ public class cj_Stages : MonoBehaviour
 			if(_getReachedStage <= 98)
 			{
             	PlayerPrefs.SetInt("CJ_atStage", 99);
+			}
+        }
+
+        if (currentStage == 223 && !setStage)
+        {
+            setStage = true;
+			int _getReachedStage = PlayerPrefs.GetInt("CJ_atStage");
+			if(_getReachedStage <= 99)
+			{
+            	PlayerPrefs.SetInt("CJ_atStage", 100);
 			}
         }
 	}

@@ -34,6 +34,10 @@ public class GeoHeroTests
 		Assert.Equal(67, PlayerPrefs.GetInt("CJ_atStage"));
 		Stages(130);
 		Assert.Equal(67, PlayerPrefs.GetInt("CJ_atStage"));
+		Stages(203);
+		Assert.Equal(80, PlayerPrefs.GetInt("CJ_atStage"));
+		Stages(223);
+		Assert.Equal(100, PlayerPrefs.GetInt("CJ_atStage"));
 	}
 
 	[Fact]
@@ -140,6 +144,13 @@ public class GeoHeroTests
 		Assert.Equal(8, PlayerPrefs.GetInt("CJ_atStage"));
 		Host.Run(0.5f);
 		Assert.Equal(103, Application.loadedLevel);
+
+		hud = Hud(212);
+		PlayerPrefs.SetInt("stars", 40);
+		PlayerPrefs.SetInt("CJ_atStage", 89);
+		hud.buySkipEnd();
+		Assert.Equal(10, PlayerPrefs.GetInt("stars"));
+		Assert.Equal(90, PlayerPrefs.GetInt("CJ_atStage"));
 	}
 
 	static cj_HUD Menu()
