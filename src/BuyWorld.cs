@@ -197,7 +197,7 @@ public class BuyWorld : MonoBehaviour {
 		}
 		
 		//Not enough levels past
-		if(PlayerPrefs.GetInt ("stars") > 90 && PlayerPrefs.GetInt ("finishedWorld") == 0 && !buying)
+		if(PlayerPrefs.GetInt ("stars") >= 90 && PlayerPrefs.GetInt ("finishedWorld") == 0 && !buying)
 		{
 			print ("NOT ENOUGH LVELS PAST");
 			messagePanel2.IsVisible = true;
@@ -248,7 +248,7 @@ public class BuyWorld : MonoBehaviour {
 		}
 		
 		//Not enough levels past
-		if(PlayerPrefs.GetInt ("stars") > 150 && PlayerPrefs.GetInt ("finishedWorld") == 1 && !buying)
+		if(PlayerPrefs.GetInt ("stars") >= 150 && PlayerPrefs.GetInt ("finishedWorld") == 1 && !buying)
 		{
 			print ("NOT ENOUGH LVELS PAST");
 			messagePanel2.IsVisible = true;
@@ -297,7 +297,7 @@ public class BuyWorld : MonoBehaviour {
 		}
 		
 		//Not enough levels past
-		if(PlayerPrefs.GetInt ("stars") > 300 && PlayerPrefs.GetInt ("finishedWorld") == 2 && !buying)
+		if(PlayerPrefs.GetInt ("stars") >= 300 && PlayerPrefs.GetInt ("finishedWorld") == 2 && !buying)
 		{
 			print ("NOT ENOUGH LVELS PAST");
 			messagePanel2.IsVisible = true;
@@ -346,7 +346,7 @@ public class BuyWorld : MonoBehaviour {
 		}
 		
 		//Not enough levels past
-		if(PlayerPrefs.GetInt ("stars") > 500 && PlayerPrefs.GetInt ("finishedWorld") == 3 && !buying)
+		if(PlayerPrefs.GetInt ("stars") >= 500 && PlayerPrefs.GetInt ("finishedWorld") == 3 && !buying)
 		{
 			print ("NOT ENOUGH LVELS PAST");
 			messagePanel2.IsVisible = true;
@@ -395,7 +395,7 @@ public class BuyWorld : MonoBehaviour {
 		}
 		
 		//Not enough levels past
-		if(PlayerPrefs.GetInt ("stars") > 800  && PlayerPrefs.GetInt ("finishedWorld") == 4 && !buying)
+		if(PlayerPrefs.GetInt ("stars") >= 800  && PlayerPrefs.GetInt ("finishedWorld") == 4 && !buying)
 		{
 			print ("NOT ENOUGH LVELS PAST");
 			messagePanel2.IsVisible = true;

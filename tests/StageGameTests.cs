@@ -250,12 +250,14 @@ public class StageGameTests
 		Host.Run(2.1f);
 		Assert.False(bw.worldNotBuyPanel.IsVisible);
 
-		PlayerPrefs.SetInt("stars", 100);
+		PlayerPrefs.SetInt("stars", 90);
 		Stage1Manager.reachedStage = 20;
 		bw.buyWorld();
 		Assert.True(bw.messagePanel2.IsVisible);
 		Assert.False(bw.messagePanel.IsVisible);
-		Assert.Equal(100, PlayerPrefs.GetInt("stars"));
+		Assert.Equal(90, PlayerPrefs.GetInt("stars"));
+		Host.Run(2.1f);
+		Assert.False(bw.messagePanel2.IsVisible);
 
 		bw.comingSoon();
 		Assert.True(bw.comingSoonPanel.IsVisible);
