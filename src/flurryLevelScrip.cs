@@ -43,11 +43,11 @@ public class flurryLevelScrip : MonoBehaviour {
 		}
 		
 		public void Flurry_SceneHasStarted(){
-				if(reachedStage < 19){
+				if(reachedStage <= 20){
 						worldNumber = 1;
 						FlurryPersistentObject.BroadcastMessage("TrackEvent", "Level " + worldNumber + " - " + reachedStage + " started"); 
 						print ("FLURRY: Broadcasted TrackEvent & Level " + worldNumber + " - " + reachedStage + " started"); }
-				if(reachedStage >= 20 && reachedStage <= 40){
+				if(reachedStage >= 21 && reachedStage <= 40){
 						reachedStage -= 20;
 						worldNumber = 2;
 						FlurryPersistentObject.BroadcastMessage("TrackEvent", "Level " + worldNumber + " - " + reachedStage + " started"); 

@@ -309,19 +309,21 @@ public class StageGameTests
 	public void S6_LevelStartedEventReachesTheAnalyticsWithWorldAndLevel()
 	{
 		AnalyticsReceiver analytics = Analytics();
-		Host.Load(6);
+		Host.Load(20);
 		flurryLevelScrip flurry = Obj("Flurry").AddComponent<flurryLevelScrip>();
 		Host.Frame();
 		flurry.Flurry_SceneHasStarted();
-		Assert.Equal("Level 1 - 5 started", analytics.events[0]);
-		Host.Load(25);
-		flurryLevelScrip.locker = false;
-		Host.Frame();
-		flurry.Flurry_SceneHasStarted();
-		Assert.Equal("Level 2 - 4 started", analytics.events[1]);
+		foreach (int level in new[] { 21, 25 })
+		{
+			Host.Load(level);
+			flurryLevelScrip.locker = false;
+			Host.Frame();
+			flurry.Flurry_SceneHasStarted();
+		}
+		Assert.Equal(new[] { "Level 1 - 19 started", "Level 1 - 20 started", "Level 2 - 4 started" }, analytics.events);
 
 		Host.Load(110);
 		flurryGH gh = Obj("FlurryGH").AddComponent<flurryGH>();
-		Assert.Equal("1 GH_World 1 - 0 GEOH Level started", analytics.events[2]);
+		Assert.Equal("1 GH_World 1 - 0 GEOH Level started", analytics.events[3]);
 	}
 }
