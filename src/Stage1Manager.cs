@@ -823,7 +823,7 @@ public class Stage1Manager : MonoBehaviour {
 
 		if (PlayerPrefs.GetInt ("atStage6_20") == 1) 
 		{
-			reachedStage = 182;
+			reachedStage = 183;
 			stage120Unlock ();
 		}
 	}
@@ -1174,345 +1174,345 @@ public class Stage1Manager : MonoBehaviour {
 
 	public void stage62Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_2", 1);
+		PlayerPrefs.SetInt ("atStage4_2", 1);
 		stage4_2.IsEnabled = true; 
 	}
 
 	public void stage63Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_3", 1);
+		PlayerPrefs.SetInt ("atStage4_3", 1);
 		stage4_3.IsEnabled = true; 
 	}
 
 	public void stage64Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_4", 1);
+		PlayerPrefs.SetInt ("atStage4_4", 1);
 		stage4_4.IsEnabled = true; 
 	}
 
 	public void stage65Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_5", 1);
+		PlayerPrefs.SetInt ("atStage4_5", 1);
 		stage4_5.IsEnabled = true; 
 	}
 
 	public void stage66Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_6", 1);
+		PlayerPrefs.SetInt ("atStage4_6", 1);
 		stage4_6.IsEnabled = true; 
 	}
 
 	public void stage67Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_7", 1);
+		PlayerPrefs.SetInt ("atStage4_7", 1);
 		stage4_7.IsEnabled = true; 
 	}
 
 	public void stage68Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_8", 1);
+		PlayerPrefs.SetInt ("atStage4_8", 1);
 		stage4_8.IsEnabled = true; 
 	}
 
 	public void stage69Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_9", 1);
+		PlayerPrefs.SetInt ("atStage4_9", 1);
 		stage4_9.IsEnabled = true; 
 	}
 
 	public void stage70Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_10", 1);
+		PlayerPrefs.SetInt ("atStage4_10", 1);
 		stage4_10.IsEnabled = true; 
 	}
 
 	public void stage71Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_11", 1);
+		PlayerPrefs.SetInt ("atStage4_11", 1);
 		stage4_11.IsEnabled = true; 
 	}
 
 	public void stage72Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_12", 1);
+		PlayerPrefs.SetInt ("atStage4_12", 1);
 		stage4_12.IsEnabled = true; 
 	}
 
 	public void stage73Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_13", 1);
+		PlayerPrefs.SetInt ("atStage4_13", 1);
 		stage4_13.IsEnabled = true; 
 	}
 
 	public void stage74Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_14", 1);
+		PlayerPrefs.SetInt ("atStage4_14", 1);
 		stage4_14.IsEnabled = true; 
 	}
 
 	public void stage75Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_15", 1);
+		PlayerPrefs.SetInt ("atStage4_15", 1);
 		stage4_15.IsEnabled = true; 
 	}
 
 	public void stage76Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_16", 1);
+		PlayerPrefs.SetInt ("atStage4_16", 1);
 		stage4_16.IsEnabled = true; 
 	}
 
 	public void stage77Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_17", 1);
+		PlayerPrefs.SetInt ("atStage4_17", 1);
 		stage4_17.IsEnabled = true; 
 	}
 
 	public void stage78Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_18", 1);
+		PlayerPrefs.SetInt ("atStage4_18", 1);
 		stage4_18.IsEnabled = true; 
 	}
 
 	public void stage79Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_19", 1);
+		PlayerPrefs.SetInt ("atStage4_19", 1);
 		stage4_19.IsEnabled = true; 
 	}
 
 	public void stage80Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage4_20", 1);
+		PlayerPrefs.SetInt ("atStage4_20", 1);
 		stage4_20.IsEnabled = true; 
 	}
 
 
 	public void stage82Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_2", 1);
+		PlayerPrefs.SetInt ("atStage5_2", 1);
 		stage5_2.IsEnabled = true; 
 	}
 
 	public void stage83Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_3", 1);
+		PlayerPrefs.SetInt ("atStage5_3", 1);
 		stage5_3.IsEnabled = true; 
 	}
 
 	public void stage84Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_4", 1);
+		PlayerPrefs.SetInt ("atStage5_4", 1);
 		stage5_4.IsEnabled = true; 
 	}
 
 	public void stage85Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_5", 1);
+		PlayerPrefs.SetInt ("atStage5_5", 1);
 		stage5_5.IsEnabled = true; 
 	}
 
 	public void stage86Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_6", 1);
+		PlayerPrefs.SetInt ("atStage5_6", 1);
 		stage5_6.IsEnabled = true; 
 	}
 
 	public void stage87Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_7", 1);
+		PlayerPrefs.SetInt ("atStage5_7", 1);
 		stage5_7.IsEnabled = true; 
 	}
 
 	public void stage88Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_8", 1);
+		PlayerPrefs.SetInt ("atStage5_8", 1);
 		stage5_8.IsEnabled = true; 
 	}
 
 	public void stage89Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_9", 1);
+		PlayerPrefs.SetInt ("atStage5_9", 1);
 		stage5_9.IsEnabled = true; 
 	}
 
 	public void stage90Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_10", 1);
+		PlayerPrefs.SetInt ("atStage5_10", 1);
 		stage5_10.IsEnabled = true; 
 	}
 
 	public void stage91Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_11", 1);
+		PlayerPrefs.SetInt ("atStage5_11", 1);
 		stage5_11.IsEnabled = true; 
 	}
 
 	public void stage92Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_12", 1);
+		PlayerPrefs.SetInt ("atStage5_12", 1);
 		stage5_12.IsEnabled = true; 
 	}
 
 	public void stage93Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_13", 1);
+		PlayerPrefs.SetInt ("atStage5_13", 1);
 		stage5_13.IsEnabled = true; 
 	}
 
 	public void stage94Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_14", 1);
+		PlayerPrefs.SetInt ("atStage5_14", 1);
 		stage5_14.IsEnabled = true; 
 	}
 
 	public void stage95Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_15", 1);
+		PlayerPrefs.SetInt ("atStage5_15", 1);
 		stage5_15.IsEnabled = true; 
 	}
 
 	public void stage96Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_16", 1);
+		PlayerPrefs.SetInt ("atStage5_16", 1);
 		stage5_16.IsEnabled = true; 
 	}
 
 	public void stage97Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_17", 1);
+		PlayerPrefs.SetInt ("atStage5_17", 1);
 		stage5_17.IsEnabled = true; 
 	}
 
 	public void stage98Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_18", 1);
+		PlayerPrefs.SetInt ("atStage5_18", 1);
 		stage5_18.IsEnabled = true; 
 	}
 
 	public void stage99Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_19", 1);
+		PlayerPrefs.SetInt ("atStage5_19", 1);
 		stage5_19.IsEnabled = true; 
 	}
 
 	public void stage100Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage5_20", 1);
+		PlayerPrefs.SetInt ("atStage5_20", 1);
 		stage5_20.IsEnabled = true; 
 	}
 
 
 	public void stage102Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_2", 1);
+		PlayerPrefs.SetInt ("atStage6_2", 1);
 		stage6_2.IsEnabled = true; 
 	}
 
 	public void stage103Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_3", 1);
+		PlayerPrefs.SetInt ("atStage6_3", 1);
 		stage6_3.IsEnabled = true; 
 	}
 
 	public void stage104Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_4", 1);
+		PlayerPrefs.SetInt ("atStage6_4", 1);
 		stage6_4.IsEnabled = true; 
 	}
 
 	public void stage105Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_5", 1);
+		PlayerPrefs.SetInt ("atStage6_5", 1);
 		stage6_5.IsEnabled = true; 
 	}
 
 	public void stage106Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_6", 1);
+		PlayerPrefs.SetInt ("atStage6_6", 1);
 		stage6_6.IsEnabled = true; 
 	}
 
 	public void stage107Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_7", 1);
+		PlayerPrefs.SetInt ("atStage6_7", 1);
 		stage6_7.IsEnabled = true; 
 	}
 
 	public void stage108Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_8", 1);
+		PlayerPrefs.SetInt ("atStage6_8", 1);
 		stage6_8.IsEnabled = true; 
 	}
 
 	public void stage109Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_9", 1);
+		PlayerPrefs.SetInt ("atStage6_9", 1);
 		stage6_9.IsEnabled = true; 
 	}
 
 	public void stage110Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_10", 1);
+		PlayerPrefs.SetInt ("atStage6_10", 1);
 		stage6_10.IsEnabled = true; 
 	}
 
 	public void stage111Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_11", 1);
+		PlayerPrefs.SetInt ("atStage6_11", 1);
 		stage6_11.IsEnabled = true; 
 	}
 
 	public void stage112Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_12", 1);
+		PlayerPrefs.SetInt ("atStage6_12", 1);
 		stage6_12.IsEnabled = true; 
 	}
 
 	public void stage113Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_13", 1);
+		PlayerPrefs.SetInt ("atStage6_13", 1);
 		stage6_13.IsEnabled = true; 
 	}
 
 	public void stage114Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_14", 1);
+		PlayerPrefs.SetInt ("atStage6_14", 1);
 		stage6_14.IsEnabled = true; 
 	}
 
 	public void stage115Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_15", 1);
+		PlayerPrefs.SetInt ("atStage6_15", 1);
 		stage6_15.IsEnabled = true; 
 	}
 
 	public void stage116Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_16", 1);
+		PlayerPrefs.SetInt ("atStage6_16", 1);
 		stage6_16.IsEnabled = true; 
 	}
 
 	public void stage117Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_17", 1);
+		PlayerPrefs.SetInt ("atStage6_17", 1);
 		stage6_17.IsEnabled = true; 
 	}
 
 	public void stage118Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_18", 1);
+		PlayerPrefs.SetInt ("atStage6_18", 1);
 		stage6_18.IsEnabled = true; 
 	}
 
 	public void stage119Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_19", 1);
+		PlayerPrefs.SetInt ("atStage6_19", 1);
 		stage6_19.IsEnabled = true; 
 	}
 
 	public void stage120Unlock()
 	{
-		PlayerPrefs.SetInt ("atstage6_20", 1);
+		PlayerPrefs.SetInt ("atStage6_20", 1);
 		stage6_20.IsEnabled = true; 
 	}
 

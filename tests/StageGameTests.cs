@@ -45,6 +45,23 @@ public class StageGameTests
 	}
 
 	[Fact]
+	public void S1_StagesOpenedInWorldsFourToSixStayOpenAfterARestart()
+	{
+		Host.Load(1);
+		Stage1Manager menu = Script<Stage1Manager>("Menu");
+		menu.stage62Unlock();
+		menu.stage82Unlock();
+		menu.stage102Unlock();
+
+		Host.Load(1);
+		menu = Script<Stage1Manager>("Menu");
+		menu.stage4_2.IsEnabled = menu.stage5_2.IsEnabled = menu.stage6_2.IsEnabled = false;
+		Host.Frame();
+		Assert.True(menu.stage4_2.IsEnabled && menu.stage5_2.IsEnabled && menu.stage6_2.IsEnabled);
+		Assert.Equal(165, Stage1Manager.reachedStage);
+	}
+
+	[Fact]
 	public void S1_AStageIsMarkedOnceWhileItIsLoaded()
 	{
 		StagesScript s = Stage(4);
