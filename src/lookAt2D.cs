@@ -11,7 +11,7 @@ public class lookAt2D : MonoBehaviour
 	void Update() {
 		if (!canFollow) {
 			Vector3 LookDir;
-			LookDir = Camera.main.ScreenToWorldPoint (target.position) - transform.position * damping;
+			LookDir = target.position - transform.position;
 		
 			LookDir.Normalize();
 		

@@ -341,14 +341,12 @@ public class LepTests
 		Host.Frame();
 		Assert.Equal(17, platform.layer);
 
-		GameObject cam = Obj("Camera", "MainCamera", 0, 0);
-		cam.AddComponent<Camera>();
-		GameObject turret = Obj("Turret");
+		GameObject turret = Obj("Turret", "Untagged", 4, 1);
 		lookAt2D aim = turret.AddComponent<lookAt2D>();
 		aim.follow();
-		aim.target = Obj("Aim", "Untagged", 800, 240).transform;
+		aim.target = Obj("Aim", "Untagged", 4, 6).transform;
 		Host.Frame();
-		Assert.Equal(1, turret.transform.up.x, 3);
+		Assert.Equal(1, turret.transform.up.y, 3);
 
 		GameObject hop = Obj("Hop");
 		hop.AddComponent<Rigidbody2D>();

@@ -114,26 +114,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5;
-		public int pixelWidth = 800;
-		public int pixelHeight = 480;
-
-		// The first active camera tagged "MainCamera".
-		public static Camera main
-		{
-			get
-			{
-				GameObject go = Host.objects.Find(g => g.activeInHierarchy && g.tag == "MainCamera" && g.GetComponent<Camera>() != null);
-				return go == null ? null : go.GetComponent<Camera>();
-			}
-		}
-
-		// An orthographic camera: the screen's height spans twice orthographicSize.
-		public Vector3 ScreenToWorldPoint(Vector3 position)
-		{
-			float unit = 2 * orthographicSize / pixelHeight;
-			Vector3 c = transform.position;
-			return new Vector3(c.x + (position.x - pixelWidth / 2f) * unit, c.y + (position.y - pixelHeight / 2f) * unit, c.z + position.z);
-		}
 	}
 
 	public class AudioClip : Object { }
