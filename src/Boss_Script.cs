@@ -49,6 +49,7 @@ public int life = 2;
 	GameObject g  = (GameObject)Instantiate(enemySmash,transform.position,transform.rotation);
 	AudioSource.PlayClipAtPoint(hitSound, transform.position);
 	g.transform.parent = null;
+	hasHit = true;
 	Invoke("UnHit", 0.5f);
 	
 	life--;
@@ -77,6 +78,7 @@ public int life = 2;
 	AudioSource.PlayClipAtPoint(hitSound, transform.position);
 	g.transform.parent = null;
 	
+	hasHit = true;
 	Invoke("UnHit", 0.5f);
 	
 	life--;

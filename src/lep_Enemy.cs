@@ -16,6 +16,7 @@ public class lep_Enemy : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(hitSound, transform.position);
 
 			enemyInstance1.transform.parent = null;
+			hasHit = true;
 			Invoke("UnHit", 0.5f);
 			life --;
 

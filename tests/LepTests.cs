@@ -164,6 +164,7 @@ public class LepTests
 		e1.enemySmash = Prefab("Smash");
 		e1.Attack();
 		Assert.True(a.activeSelf);
+		Host.Run(0.6f);
 		e1.Attack();
 		Assert.False(a.activeSelf);
 		Assert.Equal(3, Count("Smash"));
@@ -255,6 +256,7 @@ public class LepTests
 		Host.Trigger("OnTriggerStay2D", body.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
 		Assert.Single(bs.anim.triggers);
 		bs.Attack();
+		Host.Run(0.6f);
 		bs.Attack();
 		Assert.False(boss.activeSelf);
 		Assert.Equal(1, Count("Key"));
