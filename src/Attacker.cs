@@ -6,6 +6,11 @@ public	GameObject player;
 	public bool attacked;
 	public float UpForce = 300;
 	public float onSpringForce = 900;
+	float normalUpForce;
+	void Awake()
+	{
+		normalUpForce = UpForce;
+	}
 	void OnTriggerEnter2D(Collider2D col)
 	{
 		if(col.GetComponent<Collider2D>().tag == "Enemy" && !attacked)
@@ -32,7 +37,7 @@ public	GameObject player;
 	}
 	void OnTriggerExit2D(Collider2D col)
 	{
-		UpForce = 300;
+		UpForce = normalUpForce;
 	}
 	void UnAttack()
 	{

@@ -175,7 +175,7 @@ public class controllerScript : MonoBehaviour {
 		public void jumper(){
 				if (grounded || !doubleJump && !coolDown) {
 						GetComponent<Rigidbody2D>().velocity = Vector2.zero;
-						AudioSource.PlayClipAtPoint(shootSound, transform.position);
+						AudioSource.PlayClipAtPoint(jumpSound, transform.position);
 						jumping = true;
 						coolDown = true;
 						Invoke ("coolDownOff", 0.2f);}				

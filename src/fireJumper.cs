@@ -13,8 +13,9 @@ public class fireJumper : MonoBehaviour {
 		void Update () {
 				if(inRange && canJump){
 						transform.Translate(Vector2.up * speed * Time.deltaTime);
+						if(!IsInvoking("Canceler")){
 						Invoke("Canceler", cancelTime);
-						Invoke("CanJumpAgain", 5);}
+						Invoke("CanJumpAgain", 5);}}
 		}
 		void OnTriggerEnter2D(Collider2D col) {
 				if (col.GetComponent<Collider2D>().tag == "Player") { 

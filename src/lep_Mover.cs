@@ -48,6 +48,7 @@ public class lep_Mover : MonoBehaviour {
 
 		if (currentPos.x <= 0) {
 			currentPos.x = 0;
+			transform.position = new Vector3 (currentPos.x, currentPos.y, transform.position.z);
 		}
 	
 		if ((moveLeft && !dead && !moveRight)|| Input.GetKey (KeyCode.A) && !dead && !moveRight) {

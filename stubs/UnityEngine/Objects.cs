@@ -204,6 +204,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time); }
 
+		public bool IsInvoking(string methodName) { return Host.invokes.Exists(i => i.target == this && i.method == methodName); }
+
 		public void CancelInvoke() { Host.invokes.RemoveAll(i => i.target == this); }
 
 		public static void print(object message) { Debug.Log(message); }
