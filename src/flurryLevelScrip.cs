@@ -28,16 +28,16 @@ public class flurryLevelScrip : MonoBehaviour {
 				if(Stage1Manager.reachedStage >= 21 && Stage1Manager.reachedStage <= 40){
 						worldNumber = 2;
 				}
-				if(Stage1Manager.reachedStage >= 40 && Stage1Manager.reachedStage <= 60){
+				if(Stage1Manager.reachedStage >= 41 && Stage1Manager.reachedStage <= 60){
 						worldNumber = 3;
 				}
-				if(Stage1Manager.reachedStage >= 60 && Stage1Manager.reachedStage <= 80){
+				if(Stage1Manager.reachedStage >= 61 && Stage1Manager.reachedStage <= 80){
 						worldNumber = 4;
 				}
-				if(Stage1Manager.reachedStage >= 80 && Stage1Manager.reachedStage <= 100){
+				if(Stage1Manager.reachedStage >= 81 && Stage1Manager.reachedStage <= 100){
 						worldNumber = 5;
 				}
-				if(Stage1Manager.reachedStage >= 100 && Stage1Manager.reachedStage <= 120){
+				if(Stage1Manager.reachedStage >= 101 && Stage1Manager.reachedStage <= 120){
 						worldNumber = 6;
 				}
 		}

@@ -122,6 +122,7 @@ public class lep_inGameUI : MonoBehaviour {
 		if (key <= 0) {
 			key = 0;
 			key_1.IsVisible = false;
+			key_2.IsVisible = false;
 		}
 
 		if (ammo <= 0) {

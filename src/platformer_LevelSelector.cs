@@ -9,7 +9,7 @@ public class platformer_LevelSelector : MonoBehaviour {
 
 	void Start () {
 		lvlselected = GameObject.FindGameObjectWithTag ("UI_Camera").GetComponent<levelSelected> ();
-		if (levelName == null) {
+		if (string.IsNullOrEmpty (levelName)) {
 			Debug.Log ("There is no Scene Name in inspector!");
 		}
 	}
