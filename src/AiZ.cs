@@ -35,11 +35,11 @@ if(playerControls.isDead)
 void OnTriggerEnter2D (Collider2D col)
 {
 
-if(col.GetComponent<Collider2D>().tag == "Player" && !stalker)
+if(col.tag == "Player" && !stalker)
 {
 stopChasing();
 }		
-if(col.GetComponent<Collider2D>().tag == "Player" && stalker)
+if(col.tag == "Player" && stalker)
 {
 startChasing();
 }

@@ -13,7 +13,7 @@ public	GameObject player;
 	}
 	void OnTriggerEnter2D(Collider2D col)
 	{
-		if(col.GetComponent<Collider2D>().tag == "Enemy" && !attacked)
+		if(col.tag == "Enemy" && !attacked)
 		{
 			attacked = true;
 			col.SendMessage("TopAttack", SendMessageOptions.DontRequireReceiver);
@@ -21,7 +21,7 @@ public	GameObject player;
 			player.GetComponent<Rigidbody2D>().AddRelativeForce(Vector2.up * UpForce);
 			Invoke("UnAttack", 0.5f);
 		}
-		if(col.GetComponent<Collider2D>().tag == "Spring" && !attacked)
+		if(col.tag == "Spring" && !attacked)
 		{
 			attacked = true;
 			UpForce = onSpringForce;
@@ -30,7 +30,7 @@ public	GameObject player;
 			player.GetComponent<Rigidbody2D>().AddRelativeForce(Vector2.up * UpForce);
 			Invoke("UnAttack", 0.5f);
 		}
-		if(col.GetComponent<Collider2D>().tag == "Shell")
+		if(col.tag == "Shell")
 		{
 			col.SendMessageUpwards("Attack", SendMessageOptions.DontRequireReceiver);
 		}

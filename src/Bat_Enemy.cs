@@ -37,7 +37,7 @@ public float batStartDistance = 4;
 	}
 	void OnTriggerStay2D(Collider2D col)
 	{
-	if(col.GetComponent<Collider2D>().tag == "Bullet")
+	if(col.tag == "Bullet")
 	{
 	Attack();
 	}

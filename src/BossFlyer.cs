@@ -18,7 +18,7 @@ public class BossFlyer : MonoBehaviour {
 	
 	void OnTriggerStay2D(Collider2D col)
 	{
-		if(col.GetComponent<Collider2D>().tag == "Player")
+		if(col.tag == "Player")
 		{
 		col.SendMessage("beenHit");
 		}

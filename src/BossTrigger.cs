@@ -6,7 +6,7 @@ public GameObject boss;
 public AudioClip bossApearSound;
 	void OnTriggerStay2D(Collider2D col)
 	{
-		if(col.GetComponent<Collider2D>().tag == "Player" && !bossOn)
+		if(col.tag == "Player" && !bossOn)
 		{
 		bossOn = true;
 		boss.SetActive(true);

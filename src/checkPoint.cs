@@ -19,7 +19,7 @@ public class checkPoint : MonoBehaviour {
 
 		void OnTriggerEnter2D(Collider2D col){
 
-		if(col.GetComponent<Collider2D>().tag == "Player"){
+		if(col.tag == "Player"){
 			playerPosition.position = transform.position;
 			gameObject.layer = 8;
 			AudioSource.PlayClipAtPoint(CPSound, transform.position);

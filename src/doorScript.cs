@@ -12,7 +12,7 @@ public class doorScript : MonoBehaviour {
 				lvl = Application.loadedLevel;
 		}
 		void OnTriggerEnter2D(Collider2D col) {
-				if (col.GetComponent<Collider2D>().tag == "Player"  && lep_inGameUI.key >= keysNeeded && !exited) { 
+				if (col.tag == "Player"  && lep_inGameUI.key >= keysNeeded && !exited) { 
 						stageUnlocker();
 						exited = true;
 						poleAnim.SetTrigger("UpFlag");

@@ -7,7 +7,7 @@ public class endScript : MonoBehaviour {
 		void Update () {
 		}
 		void OnTriggerEnter2D(Collider2D col) {
-				if (col.GetComponent<Collider2D>().tag == "Player") { 
+				if (col.tag == "Player") { 
 						
 						gameObject.SetActive(false);
 				}

@@ -18,7 +18,7 @@ public class fireJumper : MonoBehaviour {
 						Invoke("CanJumpAgain", 5);}}
 		}
 		void OnTriggerEnter2D(Collider2D col) {
-				if (col.GetComponent<Collider2D>().tag == "Player") { 
+				if (col.tag == "Player") { 
 						inRange = true;} }
 		void Canceler(){
 				inRange = false;

@@ -6,7 +6,7 @@ public class gemScript : MonoBehaviour {
 		void Start () {
 		}
 		void OnTriggerEnter2D(Collider2D col) {
-				if (col.GetComponent<Collider2D>().tag == "Player") { 
+				if (col.tag == "Player") { 
 						lep_inGameUI.gems ++;
 						AudioSource.PlayClipAtPoint(keySound, transform.position);
 						gameObject.SetActive(false);

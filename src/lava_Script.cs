@@ -7,7 +7,7 @@ public class lava_Script : MonoBehaviour {
 				playerPos = GameObject.FindGameObjectWithTag("PlayerPosition").transform;
 		}
 		void OnTriggerEnter2D(Collider2D col) {
-				if (col.GetComponent<Collider2D>().tag == "Player") { 
+				if (col.tag == "Player") { 
 						col.SendMessage("beenHit");
 						col.transform.position = playerPos.position;
 				}

@@ -5,7 +5,7 @@ public class lep_Grounder : MonoBehaviour {
 	public bool grounded;
 
 	void OnTriggerEnter2D (Collider2D col) {
-		if (col.GetComponent<Collider2D>().tag == "Ground" && grounded == false) {
+		if (col.tag == "Ground" && grounded == false) {
 			SendMessageUpwards("notGrounded");
 
 			grounded = true;

@@ -5,7 +5,7 @@ public class lep_JumpStopper : MonoBehaviour {
 	public bool grounded;
 
 	void OnTriggerEnter2D (Collider2D col) {
-		if (col.GetComponent<Collider2D>().tag == "GroundBottom") {		
+		if (col.tag == "GroundBottom") {		
 			SendMessageUpwards("cancelJumping");
 			grounded = true;
 		}

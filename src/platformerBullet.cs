@@ -26,7 +26,7 @@ public class platformerBullet : MonoBehaviour {
 	}
 	
 	void OnTriggerStay2D (Collider2D col) {
-		if (col.GetComponent<Collider2D>().tag == "Enemy"){
+		if (col.tag == "Enemy"){
 			col.SendMessageUpwards ("Attack", SendMessageOptions.DontRequireReceiver);
 			AudioSource.PlayClipAtPoint(hitSound, transform.position);
 			CancelInvoke ();

@@ -21,7 +21,7 @@ public class platformerEnemyBullet : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter2D (Collider2D col) {
-		if (col.GetComponent<Collider2D>().tag == "Player"){
+		if (col.tag == "Player"){
 			col.SendMessage ("beenHit");
 			AudioSource.PlayClipAtPoint(hitSound, transform.position);
 			CancelInvoke ();

@@ -21,7 +21,7 @@ public class platformerRocket : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter2D (Collider2D col) {
-		if (col.GetComponent<Collider2D>().tag == "Enemy"){
+		if (col.tag == "Enemy"){
 			col.SendMessage ("RocketAttack");
 			AudioSource.PlayClipAtPoint(bang, transform.position);
 			CancelInvoke ();
