@@ -46,7 +46,7 @@ public int life = 2;
 	if(!hasHit)
 	{
 		
-	GameObject g  = (GameObject)Instantiate(enemySmash,transform.position,transform.rotation);
+	GameObject g  = Instantiate(enemySmash,transform.position,transform.rotation);
 	AudioSource.PlayClipAtPoint(hitSound, transform.position);
 	g.transform.parent = null;
 	hasHit = true;
@@ -55,8 +55,8 @@ public int life = 2;
 	life--;
 	if(life <=0)
 	{
-	GameObject a  = (GameObject)Instantiate(enemySmash,transform.position,transform.rotation);
-	GameObject b  = (GameObject)Instantiate(dropedObject,transform.position,transform.rotation);
+	GameObject a  = Instantiate(enemySmash,transform.position,transform.rotation);
+	GameObject b  = Instantiate(dropedObject,transform.position,transform.rotation);
 	AudioSource.PlayClipAtPoint(hitSound, transform.position);
 	a.transform.parent = null;
 	b.transform.parent = null;
@@ -74,7 +74,7 @@ public int life = 2;
 	if(!hasHit && cannotAttackFromTop)
 	{
 	
-	GameObject g  = (GameObject)Instantiate(enemySmash,transform.position,transform.rotation);
+	GameObject g  = Instantiate(enemySmash,transform.position,transform.rotation);
 	AudioSource.PlayClipAtPoint(hitSound, transform.position);
 	g.transform.parent = null;
 	
@@ -85,8 +85,8 @@ public int life = 2;
 	if(life <=0)
 	{
 
-	GameObject a  = (GameObject)Instantiate(enemySmash,transform.position,transform.rotation);
-	GameObject b  = (GameObject)Instantiate(dropedObject,transform.position,transform.rotation);
+	GameObject a  = Instantiate(enemySmash,transform.position,transform.rotation);
+	GameObject b  = Instantiate(dropedObject,transform.position,transform.rotation);
 	AudioSource.PlayClipAtPoint(hitSound, transform.position);
 	a.transform.parent = null;
 	b.transform.parent = null;

@@ -12,11 +12,11 @@ public class fireEnemy : MonoBehaviour {
 		
 		public void Attack(){
 				life --;
-				GameObject Eenemy = (GameObject)Instantiate(enemySmash, transform.position, transform.rotation);
+				GameObject Eenemy = Instantiate(enemySmash, transform.position, transform.rotation);
 				// Parent to Null
 				Eenemy.transform.parent = null;
 				if(life <= 0){
-						GameObject Start = (GameObject)Instantiate(star, transform.position, transform.rotation);
+						GameObject Start = Instantiate(star, transform.position, transform.rotation);
 						// Parent to Null
 						Start.transform.parent = null;
 						
@@ -31,11 +31,11 @@ public class fireEnemy : MonoBehaviour {
 		
 		public void RocketAttack(){
 				life -= 4;
-				GameObject Eenemy = (GameObject)Instantiate(enemySmash, transform.position, transform.rotation);
+				GameObject Eenemy = Instantiate(enemySmash, transform.position, transform.rotation);
 				// Parent to Null
 				Eenemy.transform.parent = null;
 				if(life <= 0){
-						GameObject Start = (GameObject)Instantiate(star, transform.position, transform.rotation);
+						GameObject Start = Instantiate(star, transform.position, transform.rotation);
 						// Parent to Null
 						Start.transform.parent = null;
 						

@@ -31,22 +31,22 @@ public class lep_Box : MonoBehaviour {
 			empty.SetActive (true);
 			AudioSource.PlayClipAtPoint(itemSound, transform.position);
 			if (random == true) {
-				GameObject itemInstance1 = Instantiate(items[Random.Range(0, items.Length)], transform.position, Quaternion.identity)as GameObject;
+				GameObject itemInstance1 = Instantiate(items[Random.Range(0, items.Length)], transform.position, Quaternion.identity);
 				itemInstance1.transform.parent = itemHolder.transform;
 			}
 			if (LifeItem == true) {
-				GameObject itemInstance2 = Instantiate(items[0], transform.position, Quaternion.identity)as GameObject;
+				GameObject itemInstance2 = Instantiate(items[0], transform.position, Quaternion.identity);
 				itemInstance2.transform.parent = itemHolder.transform;
 			}
 
 
 			if (SpeedItem == true) {
-				GameObject itemInstance3 = Instantiate(items[1], transform.position, Quaternion.identity)as GameObject;
+				GameObject itemInstance3 = Instantiate(items[1], transform.position, Quaternion.identity);
 				itemInstance3.transform.parent = itemHolder.transform;
 			}
 
 			if (ShieldItem == true) {
-				GameObject itemInstance4 = Instantiate(items[2], transform.position, Quaternion.identity)as GameObject;
+				GameObject itemInstance4 = Instantiate(items[2], transform.position, Quaternion.identity);
 				itemInstance4.transform.parent = itemHolder.transform;
 			}
 

@@ -12,7 +12,7 @@ public class lep_Enemy : MonoBehaviour {
 
 	public void  Attack () {
 		if (hasHit == false) {
-			GameObject enemyInstance1 = Instantiate (enemySmash, transform.position, transform.rotation) as GameObject;
+			GameObject enemyInstance1 = Instantiate (enemySmash, transform.position, transform.rotation);
 			AudioSource.PlayClipAtPoint(hitSound, transform.position);
 
 			enemyInstance1.transform.parent = null;
@@ -22,7 +22,7 @@ public class lep_Enemy : MonoBehaviour {
 
 			SendMessageUpwards ("StopStill", SendMessageOptions.DontRequireReceiver);
 			if (life <= 0) {
-				GameObject enemyInstance2 = Instantiate (enemySmash, transform.position, transform.rotation) as GameObject;
+				GameObject enemyInstance2 = Instantiate (enemySmash, transform.position, transform.rotation);
 				AudioSource.PlayClipAtPoint(hitSound, transform.position);
 
 				enemyInstance2.transform.parent = null;

@@ -18,7 +18,7 @@ public class lep_Enemy2 : MonoBehaviour {
 
 	public void RocketAttack () {
 		lifes -= 4;
-		GameObject enemyInstance3 = Instantiate (enemySmash, transform.position, transform.rotation) as GameObject;
+		GameObject enemyInstance3 = Instantiate (enemySmash, transform.position, transform.rotation);
 		enemyInstance3.transform.parent = null;
 		
 		if (lifes <= 0) {
