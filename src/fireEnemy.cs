@@ -12,13 +12,13 @@ public class fireEnemy : MonoBehaviour {
 		
 		public void Attack(){
 				life --;
-				GameObject Eenemy = Instantiate(enemySmash, transform.position, transform.rotation);
+				GameObject enemyInstance = Instantiate(enemySmash, transform.position, transform.rotation);
 				// Parent to Null
-				Eenemy.transform.parent = null;
+				enemyInstance.transform.parent = null;
 				if(life <= 0){
-						GameObject Start = Instantiate(star, transform.position, transform.rotation);
+						GameObject starInstance = Instantiate(star, transform.position, transform.rotation);
 						// Parent to Null
-						Start.transform.parent = null;
+						starInstance.transform.parent = null;
 						
 						int temStars;
 						temStars = PlayerPrefs.GetInt("stars");
@@ -31,13 +31,13 @@ public class fireEnemy : MonoBehaviour {
 		
 		public void RocketAttack(){
 				life -= 4;
-				GameObject Eenemy = Instantiate(enemySmash, transform.position, transform.rotation);
+				GameObject enemyInstance = Instantiate(enemySmash, transform.position, transform.rotation);
 				// Parent to Null
-				Eenemy.transform.parent = null;
+				enemyInstance.transform.parent = null;
 				if(life <= 0){
-						GameObject Start = Instantiate(star, transform.position, transform.rotation);
+						GameObject starInstance = Instantiate(star, transform.position, transform.rotation);
 						// Parent to Null
-						Start.transform.parent = null;
+						starInstance.transform.parent = null;
 						
 						int temStars;
 						temStars = PlayerPrefs.GetInt("stars");
