@@ -105,7 +105,6 @@ void Update(){
 	stars = PlayerPrefs.GetInt("stars");
 
 	currentStage = Application.loadedLevel;
-	int number = PlayerPrefs.GetInt("CJ_atStage");
 	if (Input.GetMouseButtonDown(0) && (!started) || Input.touchCount > 0 && 
 		Input.GetTouch(0).phase == TouchPhase.Began && (!started) ){
 		tapLabel.IsVisible = false;
