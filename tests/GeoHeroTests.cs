@@ -21,7 +21,7 @@ public class GeoHeroTests
 	}
 
 	[Fact]
-	public void C1_LoadedLevelRaisesTheStageOnceAndNeverLowersIt()
+	public void LoadedLevelRaisesTheStageOnceAndNeverLowersIt()
 	{
 		Stages(110);
 		Assert.Equal(7, PlayerPrefs.GetInt("CJ_atStage"));
@@ -41,7 +41,7 @@ public class GeoHeroTests
 	}
 
 	[Fact]
-	public void C1_SceneButtonsNextRestartMainSelectionAndTheNKeyLoadTheirLevels()
+	public void SceneButtonsNextRestartMainSelectionAndTheNKeyLoadTheirLevels()
 	{
 		cj_Stages s = Stages(103);
 		Object.DontDestroyOnLoad(s);
@@ -86,7 +86,7 @@ public class GeoHeroTests
 	}
 
 	[Fact]
-	public void C2_TapStartsAndHeartsFollowLives()
+	public void TapStartsAndHeartsFollowLives()
 	{
 		CJ_HudMaster hud = Hud(110);
 		Assert.Equal("Level 1 - 7", hud.levelLabel.Text);
@@ -109,7 +109,7 @@ public class GeoHeroTests
 	}
 
 	[Fact]
-	public void C2_LevelLabelNamesTheWorldOfTheLoadedLevel()
+	public void LevelLabelNamesTheWorldOfTheLoadedLevel()
 	{
 		int[] levels = { 130, 150, 190, 210 };
 		string[] labels = { "Level 2 - 7", "Level 3 - 7", "Level 4 - 7", "Level 5 - 7" };
@@ -117,7 +117,7 @@ public class GeoHeroTests
 	}
 
 	[Fact]
-	public void C2_LastContinueShowsTheSkipPanelAndSkippingCostsThirtyStars()
+	public void LastContinueShowsTheSkipPanelAndSkippingCostsThirtyStars()
 	{
 		CJ_HudMaster hud = Hud(110);
 		CJ_HudMaster.continues = 1;
@@ -173,7 +173,7 @@ public class GeoHeroTests
 	}
 
 	[Fact]
-	public void C3_WorldsOpenByProgressAndBuyingOneTakesItsPrice()
+	public void WorldsOpenByProgressAndBuyingOneTakesItsPrice()
 	{
 		PlayerPrefs.SetInt("CJ_StageOver", 1);
 		PlayerPrefs.SetInt("stars", 100);
@@ -216,7 +216,7 @@ public class GeoHeroTests
 	}
 
 	[Fact]
-	public void C3_ReturnFromAWorldFadesTheLevelsOutAndTheMainPanelIn()
+	public void ReturnFromAWorldFadesTheLevelsOutAndTheMainPanelIn()
 	{
 		cj_HUD.worldDone = true;
 		cj_HUD hud = Menu();
@@ -233,7 +233,7 @@ public class GeoHeroTests
 	}
 
 	[Fact]
-	public void C3_StagePanelsFadeOutWithTheirLabelAndBackIn()
+	public void StagePanelsFadeOutWithTheirLabelAndBackIn()
 	{
 		cj_HUD hud = Menu();
 		hud.stage_Label_2.IsVisible = false;

@@ -30,7 +30,7 @@ public class LepTests
 	Rigidbody2D Body { get { return stage.player.GetComponent<Rigidbody2D>(); } }
 
 	[Fact]
-	public void L1_MovesEitherWayAndJumpsOnceMoreInTheAir()
+	public void MovesEitherWayAndJumpsOnceMoreInTheAir()
 	{
 		Stage(2);
 		stage.controller.MoveRight();
@@ -62,7 +62,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L2_ShotFiresThreePooledBulletsOnlyWithAmmo()
+	public void ShotFiresThreePooledBulletsOnlyWithAmmo()
 	{
 		Stage(2);
 		stage.controller.gunOn();
@@ -80,7 +80,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L2_BulletRocketAndEnemyBulletHitTheirTargets()
+	public void BulletRocketAndEnemyBulletHitTheirTargets()
 	{
 		Stage(2);
 		GameObject enemy = Obj("Enemy", "Enemy", 3);
@@ -109,7 +109,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L3_KeyGemAndBoxArePickedUp()
+	public void KeyGemAndBoxArePickedUp()
 	{
 		Stage(2);
 		keyScript key = stage.Pickup<keyScript>("Key", "Key", 1);
@@ -136,7 +136,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L3_GhostPickupMakesThePlayerInvincibleForAWhileAndComesBack()
+	public void GhostPickupMakesThePlayerInvincibleForAWhileAndComesBack()
 	{
 		Stage(2);
 		godMode ghost = stage.Pickup<godMode>("Ghost", "Untagged", 0);
@@ -155,7 +155,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L4_EnemiesLoseLifeAndDieWithTheirDrops()
+	public void EnemiesLoseLifeAndDieWithTheirDrops()
 	{
 		Stage(2);
 		GameObject a = Obj("A", "Enemy");
@@ -190,7 +190,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L4_BatSwoopsWhenThePlayerIsNearAndFallsWhenShot()
+	public void BatSwoopsWhenThePlayerIsNearAndFallsWhenShot()
 	{
 		Stage(2);
 		GameObject bat = Obj("Bat", "Enemy", 10, 3);
@@ -221,7 +221,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L4_BossesWakeHurtThePlayerAndDie()
+	public void BossesWakeHurtThePlayerAndDie()
 	{
 		Stage(2);
 		GameObject flyer = Obj("Flyer", "Enemy", 5);
@@ -264,7 +264,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L4_StompBouncesThePlayerAndAttacksFromTop()
+	public void StompBouncesThePlayerAndAttacksFromTop()
 	{
 		Stage(2);
 		GameObject feet = Obj("Feet");
@@ -287,7 +287,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L4_ChaserFollowsPausesOnThePlayerAndResetsWhenThePlayerIsDead()
+	public void ChaserFollowsPausesOnThePlayerAndResetsWhenThePlayerIsDead()
 	{
 		Stage(2);
 		GameObject chaser = Obj("Chaser", "Enemy");
@@ -311,7 +311,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L4_HazardsMoveDropSwitchAimHopAndHide()
+	public void HazardsMoveDropSwitchAimHopAndHide()
 	{
 		Stage(2);
 		GameObject jumper = Obj("FireJumper");
@@ -386,7 +386,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L4_GroundSensorsTellThePlayer()
+	public void GroundSensorsTellThePlayer()
 	{
 		lep_Mover m = Mover();
 		GameObject sensor = Obj("Grounder");
@@ -403,7 +403,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L5_VulnerablePlayerTouchingAnEnemyLosesALifeAndTheGame()
+	public void VulnerablePlayerTouchingAnEnemyLosesALifeAndTheGame()
 	{
 		GameObject killed = null;
 		Stage(2, () => { killed = Obj("Killed", "Enemy"); });
@@ -425,7 +425,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L5_LavaHurtsAndCheckpointMovesTheRespawnPoint()
+	public void LavaHurtsAndCheckpointMovesTheRespawnPoint()
 	{
 		Stage(2);
 		GameObject cp = Obj("CheckPoint", "Untagged", -3);
@@ -444,7 +444,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L5_KeyboardPlayerRespawnsTwoSecondsAfterAHit()
+	public void KeyboardPlayerRespawnsTwoSecondsAfterAHit()
 	{
 		lep_Mover m = Mover();
 		m.transform.position = new Vector3(4, 0, 0);
@@ -461,7 +461,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L6_DoorWithEnoughKeysUnlocksNextStageAndShowsStarsPerGem()
+	public void DoorWithEnoughKeysUnlocksNextStageAndShowsStarsPerGem()
 	{
 		Stage(2);
 		doorScript door = stage.Door(1, 1);
@@ -486,7 +486,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L6_TooFewKeysKeepTheDoorShut()
+	public void TooFewKeysKeepTheDoorShut()
 	{
 		Stage(2);
 		doorScript door = Door(2);
@@ -499,7 +499,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L6_LastStageOfAWorldOpensTheGateAndProgressIsNeverLowered()
+	public void LastStageOfAWorldOpensTheGateAndProgressIsNeverLowered()
 	{
 		Stage(5);
 		Enter(stage.playerCollider, Door(0).GetComponent<Collider2D>());
@@ -513,7 +513,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L6_WinLightsOneStarPerGem()
+	public void WinLightsOneStarPerGem()
 	{
 		Stage(2);
 		lep_inGameUI.gems = 3;
@@ -528,7 +528,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L7_HudShowsCountersKeysShootButtonAndFadesIn()
+	public void HudShowsCountersKeysShootButtonAndFadesIn()
 	{
 		Stage(3);
 		Assert.Equal("Level 2", stage.hud.stageText.Text);
@@ -556,7 +556,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L7_HeartsFollowLivesAndNoLivesIsGameOver()
+	public void HeartsFollowLivesAndNoLivesIsGameOver()
 	{
 		Stage(2);
 		lep_inGameUI.lifes = 2;
@@ -580,7 +580,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L8_NextCompletesTheLevelWithItsStarsAndLoadsTheNext()
+	public void NextCompletesTheLevelWithItsStarsAndLoadsTheNext()
 	{
 		Stage(2);
 		Host.AddLevel(3, "Level_3", null);
@@ -595,7 +595,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L8_LastStageAndRestartWithoutContinuesGoBackToTheLevels()
+	public void LastStageAndRestartWithoutContinuesGoBackToTheLevels()
 	{
 		Stage(2);
 		Host.AddLevel(224, "Main", null);
@@ -619,7 +619,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L8_PauseShootAndAddLifeButtons()
+	public void PauseShootAndAddLifeButtons()
 	{
 		Stage(2);
 		stage.hud.pause();
@@ -649,7 +649,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L9_StagesAndWorldsOpenByProgressAndCheatsApply()
+	public void StagesAndWorldsOpenByProgressAndCheatsApply()
 	{
 		PlayerPrefs.SetInt("World_1", 2);
 		PlayerPrefs.SetInt("World_3", 4);
@@ -681,7 +681,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L9_PickingAStageZoomsAndLoadsItOnceASecondLater()
+	public void PickingAStageZoomsAndLoadsItOnceASecondLater()
 	{
 		Host.AddLevel(225, "Stage_1", null);
 		GameObject cam = Obj("UI Camera", "UI_Camera");
@@ -707,7 +707,7 @@ public class LepTests
 	}
 
 	[Fact]
-	public void L9_ClickLoadsItsSceneExitHidesOnIosAndMusicChanges()
+	public void ClickLoadsItsSceneExitHidesOnIosAndMusicChanges()
 	{
 		Host.AddLevel(102, "GameSelection", null);
 		GameObject button = Obj("Button");

@@ -23,7 +23,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S1_WonStagesAreMarkedAndTheMenuOpensThem()
+	public void WonStagesAreMarkedAndTheMenuOpensThem()
 	{
 		StagesScript s = Stage(3);
 		Host.Frame();
@@ -45,7 +45,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S1_StagesOpenedInWorldsFourToSixStayOpenAfterARestart()
+	public void StagesOpenedInWorldsFourToSixStayOpenAfterARestart()
 	{
 		Host.Load(1);
 		Stage1Manager menu = Script<Stage1Manager>("Menu");
@@ -62,7 +62,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S1_AStageIsMarkedOnceWhileItIsLoaded()
+	public void AStageIsMarkedOnceWhileItIsLoaded()
 	{
 		StagesScript s = Stage(4);
 		s.skipping = true;
@@ -74,7 +74,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S2_EveryLoadStageButtonLoadsItsLevel()
+	public void EveryLoadStageButtonLoadsItsLevel()
 	{
 		StagesScript s = Stage(1);
 		Object.DontDestroyOnLoad(s);
@@ -89,7 +89,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S2_NavigationButtonsLoadTheirLevelsWithTheirEvents()
+	public void NavigationButtonsLoadTheirLevelsWithTheirEvents()
 	{
 		AnalyticsReceiver analytics = Analytics();
 		StagesScript s = Stage(5);
@@ -134,7 +134,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S2_ExitShowsAnAdThenQuitsSevenSecondsLater()
+	public void ExitShowsAnAdThenQuitsSevenSecondsLater()
 	{
 		AdReceiver ads = Ads();
 		StagesScript s = Stage(1);
@@ -147,7 +147,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S3_SkipForThirtyStarsMarksTheStageAndLoadsTheNext()
+	public void SkipForThirtyStarsMarksTheStageAndLoadsTheNext()
 	{
 		StagesScript s = Stage(5);
 		PlayerPrefs.SetInt("stars", 40);
@@ -181,7 +181,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S3_WorldTwoSkipOpensStagesThroughTheManagerAndRaisesTheReachedStage()
+	public void WorldTwoSkipOpensStagesThroughTheManagerAndRaisesTheReachedStage()
 	{
 		buySkipLevel2 skip = WorldTwoSkip();
 		Stage1Manager menu = skip.stage1ManagerScript.GetComponent<Stage1Manager>();
@@ -203,7 +203,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S3_WorldTwoSkipWithTooFewStarsShowsTheMessage()
+	public void WorldTwoSkipWithTooFewStarsShowsTheMessage()
 	{
 		buySkipLevel2 skip = WorldTwoSkip();
 		PlayerPrefs.SetInt("stars", 29);
@@ -226,7 +226,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S4_BuyingAWorldChecksPriceReachedStageAndFinishedWorld()
+	public void BuyingAWorldChecksPriceReachedStageAndFinishedWorld()
 	{
 		BuyWorld bw = Worlds();
 		PlayerPrefs.SetInt("stars", 100);
@@ -257,7 +257,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S4_ShortOfStageOrFinishedWorldShowsItsMessage()
+	public void ShortOfStageOrFinishedWorldShowsItsMessage()
 	{
 		BuyWorld bw = Worlds();
 		Stage1Manager.reachedStage = 10;
@@ -287,7 +287,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S4_BoughtWorldsStayOpenAtStart()
+	public void BoughtWorldsStayOpenAtStart()
 	{
 		PlayerPrefs.SetInt("worldNumIs", 2);
 		BuyWorld bw = Worlds();
@@ -300,7 +300,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S5_StoreLinksOpenThePageOfTheStoreNamed()
+	public void StoreLinksOpenThePageOfTheStoreNamed()
 	{
 		StagesScript s = Stage(1);
 		cj_Stages cj = Obj("CJ").AddComponent<cj_Stages>();
@@ -323,7 +323,7 @@ public class StageGameTests
 	}
 
 	[Fact]
-	public void S6_LevelStartedEventReachesTheAnalyticsWithWorldAndLevel()
+	public void LevelStartedEventReachesTheAnalyticsWithWorldAndLevel()
 	{
 		AnalyticsReceiver analytics = Analytics();
 		Host.Load(20);
